@@ -16,15 +16,15 @@ public class Color : MonoBehaviour
     {
         if (boost.value >= 3.75)
         {
-            Fill.GetComponent<Image>().color = new Color32(0,255,0,100);
+            Fill.color = new Color32(0,255,0,100);
         }
         else if (boost.value >= 1.5)
         {
-            Fill.GetComponent<Image>().color = new Color32(244,185,66,100);
+            Fill.color = new Color32(244,185,66,100);
         }
         else if (boost.value >= 0)
         {
-            Fill.GetComponent<Image>().color = new Color32(255,0,0,100);
+            Fill.color = new Color32(255,0,0,100);
         }
         
     }
